@@ -1,6 +1,3 @@
-using psabackup;
-using psabackup.Dump;
-using psabackup.Dump.DataTypes;
 
 namespace psadumpschema
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using PSA.Xml;
 using psadumpschema.Types;
 
 

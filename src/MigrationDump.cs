@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using PSA.Xml;
 using psabackupcommon;
 using System.IO;
 using psadumpschema.Types;

@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using PSA.Xml;
 using psadumpschema.Types;
 
 namespace psadumpschema

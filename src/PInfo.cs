@@ -1,4 +1,3 @@
-using PSA.Xml;
 using psadumpschema.Types;
 
 namespace psadumpschema

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using psadumpschema.Types;
-using PSA.Xml;
 
 namespace psadumpschema
 {

@@ -1,7 +1,4 @@
 using System;
-using psabackup;
-using psabackup.Dump;
-using psabackup.Dump.DataTypes;
 
 namespace psadumpschema
 {

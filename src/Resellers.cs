@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Xml.Serialization;
 using psabackupcommon;
-using PSA.Xml;
 using psadumpschema.Types;
 
 namespace psadumpschema

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 
-using PSACommon;
 
 namespace psadumpschema
 {
@@ -18,6 +17,10 @@ namespace psadumpschema
         public interface IXmlHolder 
         {
             XmlElement XmlElement { get; }
+        }
+
+        public interface IEmbeddedElement<T> 
+        {
         }
 
         #region simple pda enums
@@ -1002,6 +1005,12 @@ namespace psadumpschema
 
     public interface IUsersOwner : INamedDumpObject {
         List<User> Users { get; set;}
+    }
+
+    public interface IDomainOwner {
+    }
+
+    public interface IReseller {
     }
 
     public interface IPmmExtensionPackageOwner {

@@ -136,7 +136,7 @@ namespace psadumpschema
 	{
 		private string[] m_mapping;
 
-		public PSAXmlMapAttribute(string[] mappedvalues)
+		public PSAXmlMapAttribute(params string[] mappedvalues)
 		{
 			m_mapping = mappedvalues;
 		}

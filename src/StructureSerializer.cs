@@ -100,7 +100,7 @@ namespace psadumpschema
         {
             XmlWriterSettings settings = new XmlWriterSettings();
             settings.Indent = true;
-            settings.Encoding = Encoding.UTF8;
+            settings.Encoding = System.Text.Encoding.UTF8;
 
             XmlWriter xmlWriter = XmlWriter.Create(stream, settings);
 
