@@ -699,8 +699,6 @@ namespace psadumpschema
         /// <returns></returns>
         public string str()
         {
-            // The name variable is never filled, so the comma separator is never emitted. File
-            // entries are appended back to back after "path[type]".
             string rv = String.Format("{0}[{1}]", path, type == null  ? string.Empty : type.Value.ToString());
             if (ContentFile != null)
             {
@@ -709,9 +707,7 @@ namespace psadumpschema
                 {
                     if (name != string.Empty)
                         name += ',';
-                    // This formats the ContentFile object itself, so the result depends on
-                    // ContentFile.ToString rather than on its Value text.
-                    rv += String.Format("'{0}'", f);
+                    name += String.Format("'{0}'", f.Value);
                 }
                 rv += name;
             }

@@ -30,5 +30,16 @@ namespace psadumpschema.Tests
             Assert.Equal(new[] { "root.com", "client.com", "reseller-client.com", "reseller.com" },
                 dump.GetAllDomains().Select(d => d.Name));
         }
+
+        [Fact]
+        public void CidStr_GivesPathTypeAndQuotedFileNames()
+        {
+            var cid = new Cid { path = "/dumps/a", type = new CidTypeEntity(CidType.private_) };
+            foreach (var name in new[] { "one.tgz", "two.tgz", "three.tgz" })
+                cid.ContentFile.Add(new ContentFile { Value = name });
+
+            Assert.Equal("/dumps/a[private_]'one.tgz','two.tgz','three.tgz'", cid.str());
+            Assert.Equal("/empty[]", new Cid { path = "/empty" }.str());
+        }
     }
 }
