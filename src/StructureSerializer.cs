@@ -38,11 +38,13 @@ namespace psadumpschema
         {
             public readonly FieldInfo fieldInfo;
             public readonly PSAXMLSerialize[] psaAttributes;
+            public readonly SupportedPanelVersionAttribute supportedPanelVersion;
 
             public FieldInfoEx(FieldInfo fieldInfo_, PSAXMLSerialize[] psaAttributes_)
             {
                 fieldInfo = fieldInfo_;
                 psaAttributes = psaAttributes_;
+                supportedPanelVersion = fieldInfo_.GetCustomAttribute<SupportedPanelVersionAttribute>(true);
             }
 
             /// <summary>
@@ -77,6 +79,7 @@ namespace psadumpschema
         private readonly MigrationDump m_dumpToSerialize;
         private readonly string m_startCidPath;
         private readonly ReferencesWritingMethod m_referencesWritingMethod;
+        private readonly Version m_dumpVersion;
 
         private long m_cidSize = 0;
 
@@ -90,6 +93,8 @@ namespace psadumpschema
             m_dumpToSerialize = dumpToSerialize;
             m_startCidPath = startCidPath;
             m_referencesWritingMethod = referencesWritingMethod;
+            if (!String.IsNullOrEmpty(dumpToSerialize.DumpVersion))
+                m_dumpVersion = new Version(dumpToSerialize.DumpVersion);
         }
 
         /// <summary>
@@ -291,6 +296,10 @@ namespace psadumpschema
 
             object fieldValue = field.fieldInfo.GetValue(objectToSerialize);
             if (fieldValue == null)
+                return;
+
+            // Elements bounded by panel version are left out for a dump version outside the bounds.
+            if (m_dumpVersion != null && field.supportedPanelVersion != null && field.supportedPanelVersion.mustIgnore(m_dumpVersion))
                 return;
 
             string name = attribute.Name;

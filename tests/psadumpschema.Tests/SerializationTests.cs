@@ -224,5 +224,31 @@ namespace psadumpschema.Tests
             Assert.Equal("httpdocs", (string)cids[1].Attribute("offset"));
             Assert.Equal("/elsewhere/a", (string)cids[2].Attribute("path"));
         }
+
+        [Fact]
+        public void ElementsBoundedByPanelVersion_AreWrittenOnlyWithinTheirBounds()
+        {
+            var domain = new Domain("3", "example.com", "example.com", "g3", null) {
+                shosting = "plain-forward",
+                shostingObject = new Forwarding { url = "http://example.org" },
+                tomcat = new Tomcat { status = new Status(), properties = new DomainServiceProperties() }
+            };
+            var dump = new MigrationDump { domain = new[] { domain } };
+
+            dump.DumpVersion = "9.5";
+            XElement old = Write(dump).Element("domain");
+            Assert.Equal("plain-forward", Assert.Single(old.Elements("shosting")).Value);
+            Assert.Equal(new[] { "status" }, old.Element("tomcat").Elements().Select(e => e.Name.LocalName));
+
+            dump.DumpVersion = "11.0";
+            XElement recent = Write(dump).Element("domain");
+            Assert.Equal("http://example.org", Assert.Single(recent.Elements("shosting")).Element("url").Value);
+            Assert.Equal(new[] { "properties" }, recent.Element("tomcat").Elements().Select(e => e.Name.LocalName));
+
+            dump.DumpVersion = null;
+            XElement unbounded = Write(dump).Element("domain");
+            Assert.Equal(2, unbounded.Elements("shosting").Count());
+            Assert.Equal(2, unbounded.Element("tomcat").Elements().Count());
+        }
     }
 }
