@@ -270,9 +270,12 @@ namespace psadumpschema
 
             // A content "path" under the start path is written relative to it. For example, with a
             // start path of C:\dumps, the value C:\dumps\a\b is written as a\b. The prefix is
-            // matched without regard to case.
+            // matched without regard to case, and only up to a directory separator, so C:\dumps2\a
+            // is written in full.
             if (cid != null && !String.IsNullOrEmpty(m_startCidPath) && field.fieldInfo.Name == "path" &&
-                Value.ToString().StartsWith(m_startCidPath, StringComparison.OrdinalIgnoreCase))
+                Value.ToString().StartsWith(m_startCidPath, StringComparison.OrdinalIgnoreCase) &&
+                (Value.ToString().Length == m_startCidPath.Length || Path.EndsInDirectorySeparator(m_startCidPath) ||
+                 Path.EndsInDirectorySeparator(Value.ToString().Substring(0, m_startCidPath.Length + 1))))
             {
                 // path relative to backup location
                 var relativeCidPath = Value.ToString().Substring(m_startCidPath.Length);

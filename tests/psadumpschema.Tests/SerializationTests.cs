@@ -208,7 +208,7 @@ namespace psadumpschema.Tests
         {
             Cid cid = NewCid("/dumps/domains/example.com", 100, 250);
             var domain = new Domain("3", "example.com", "example.com", "g3", null) {
-                content = new Content { cid = new List<Cid> { cid, cid.GetRefCid(CidType.docroot, "/httpdocs"), NewCid("/elsewhere/a", 5) } }
+                content = new Content { cid = new List<Cid> { cid, cid.GetRefCid(CidType.docroot, "/httpdocs"), NewCid("/elsewhere/a", 5), NewCid("/dumps2/a", 5) } }
             };
             var dump = new MigrationDump { domain = new[] { domain } };
             long cidSize = 0;
@@ -216,13 +216,14 @@ namespace psadumpschema.Tests
 
             dump.SerializeToStream(stream, ref cidSize, "/dumps");
 
-            Assert.Equal(355, cidSize);
+            Assert.Equal(360, cidSize);
             stream.Position = 0;
             var cids = XDocument.Load(stream).Root.Element("domain").Element("content").Elements("cid").ToList();
             Assert.Equal("domains/example.com", (string)cids[0].Attribute("path"));
             Assert.Equal("true", (string)cids[1].Attribute("referrer"));
             Assert.Equal("httpdocs", (string)cids[1].Attribute("offset"));
             Assert.Equal("/elsewhere/a", (string)cids[2].Attribute("path"));
+            Assert.Equal("/dumps2/a", (string)cids[3].Attribute("path"));
         }
 
         [Fact]
