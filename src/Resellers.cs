@@ -147,9 +147,7 @@ namespace psadumpschema
         /// </summary>
         public string ExtenensionFilterUuid {
             get {
-                return string.Join("#", new string[2] { 
-                    "reseller", this.Name
-                });
+                return string.Join("#", "reseller", this.Name);
             }
         }
 

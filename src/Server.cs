@@ -115,7 +115,7 @@ namespace psadumpschema
         /// </summary>
         public string ExtenensionFilterUuid
         {
-            get { return string.Join("#", new[] { "server" }); }
+            get { return string.Join("#", "server"); }
         }
         /// <summary>
         /// Replaces any extension package set earlier; passing null clears it.
