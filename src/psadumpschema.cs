@@ -325,9 +325,9 @@ namespace psadumpschema
 
             public FilterType Value
             {
-                // The stored string goes through Enum.Parse, which throws if it is not "black" or
-                // "white" in some letter case.
-                get { return (FilterType)FilterType.Parse(typeof(FilterType), base.getStrVal()); }
+                // The stored string goes through Enum.Parse, which throws if it is not exactly "black"
+                // or "white".
+                get { return (FilterType)Enum.Parse(typeof(FilterType), base.getStrVal()); }
                 set { base.setStrVal(value.ToString()); }
             }
         }

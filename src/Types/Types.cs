@@ -187,7 +187,7 @@ namespace psadumpschema.Types {
     public class TemplatePlanItem : TextTypeEntity {
 
         [PSAXml]
-        public new string name;
+        public string name;
 
         /// <summary>
         /// This private constructor leaves name unset; from outside, callers must use the
@@ -799,7 +799,7 @@ namespace psadumpschema.Types {
         public Password(String Value, PasswordType type)
             : base(Value)
         {
-            this.type = (PasswordTypeEntity) type;
+            this.type = type;
         }
 
         /// <summary>
